@@ -5,7 +5,8 @@ using System.Collections;
 using LitJson;
 
 public class GameManagerInterface {
-	public const string Server = "";
+	// The game server's base address; both calls build their URL from it.
+	public static string Server = "http://api.example:8080";
 
 	public static string session = null;
 	public static string good_id = null;
@@ -18,9 +19,13 @@ public class GameManagerInterface {
 	}
 
 	void Reset() {
+		ret = -1;
+		good_id = null;
 	}
 
 	void Reset2() {
+		ret = -1;
+		session = null;
 	}
 
 	public IEnumerator loginByDevNo(int gid, string devn, int init, int himg, string name, GameObject go, string method) {
@@ -36,7 +41,7 @@ public class GameManagerInterface {
 		postJson["data"] = U3dCallAndroid.a;
 		string postData = LitJson.JsonMapper.ToJson(postJson);
 		byte[] buffer = System.Text.Encoding.UTF8.GetBytes(postData);
-		WWW unity_www = new WWW("http://api.example:8080/games3/api?func=loginByDevNo", buffer);
+		WWW unity_www = new WWW(Server + "/games3/api?func=loginByDevNo", buffer);
 		yield return unity_www;
 		if (unity_www.error != null) {
 			Debug.Log(unity_www.error);
@@ -49,6 +54,10 @@ public class GameManagerInterface {
 	}
 
 	void loginByDevNoRet(string postRet) {
+		ret = this.getRMD(postRet).getRc();
+		if (ret == 0) {
+			session = rmd.getData()["session"].ToString();
+		}
 	}
 
 	public IEnumerator exchangeGood(string code, long gid, GameObject go, string method) {
@@ -60,7 +69,7 @@ public class GameManagerInterface {
 				postJson["gid"] = string.Empty + gid;
 				string postData = LitJson.JsonMapper.ToJson(postJson);
 				byte[] buffer = System.Text.Encoding.UTF8.GetBytes(postData);
-			WWW unity_www = new WWW("http://api.example:8080/games3/api?func=exchangeGood_NS", buffer);
+			WWW unity_www = new WWW(Server + "/games3/api?func=exchangeGood_NS", buffer);
 				yield return unity_www;
 				if (unity_www.error != null) {
 					Debug.Log(unity_www.error);
@@ -74,6 +83,10 @@ public class GameManagerInterface {
 	}
 
 	void exchangeGoodRet(string postRet) {
+		ret = this.getRMD(postRet).getRc();
+		if (ret == 0) {
+			good_id = rmd.getData()["good_id"].ToString();
+		}
 	}
 
 	RMD getRMD(string postRet) {

@@ -486,10 +486,10 @@ public class Store : MonoBehaviour {
 
 
 	public void ShopBtnResponse() {
-		if ("CoinsButton".Equals(BtnClick.btnName)) {
+		if ("CoinsButton".Equals(BtnClick.btnname)) {
 			UnityAds.unityads.ShowRewordAds();
 		}
-		else if ("WatchAdButton".Equals(BtnClick.btnName)) {
+		else if ("WatchAdButton".Equals(BtnClick.btnname)) {
 			UnityAds.unityads.ShowRewordAds();
 		}
 	}
