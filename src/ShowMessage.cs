@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -8,6 +7,7 @@ public class ShowMessage : MonoBehaviour {
 	public static ShowMessage msg;
 	public GameObject msgObj;
 	public UILabel msgLabel;
+	float hideTime;
 
 	private void Awake() {
 		msg = this;
@@ -16,11 +16,12 @@ public class ShowMessage : MonoBehaviour {
 	public void showMsg(string text) {
 		msgLabel.text = text;
 		msgObj.SetActive(true);
-		StartCoroutine(HideMsg());
+		hideTime = Time.time + 2f;
 	}
 
-	IEnumerator HideMsg() {
-		yield return new WaitForSeconds(2f);
-		msgObj.SetActive(false);
+	void Update() {
+		if (msgObj.activeSelf && Time.time >= hideTime) {
+			msgObj.SetActive(false);
+		}
 	}
 }
