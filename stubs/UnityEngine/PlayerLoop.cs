@@ -31,6 +31,7 @@ namespace UnityEngine {
 		public static void Load(GameObject[] sceneRoots, Action sceneData) {
 			roots = new List<GameObject>(sceneRoots);
 			routines.Clear();
+			started.Clear();
 			List<Component> all = Components(false);
 			for (int i = 0; i < all.Count; i++) {
 				foreach (FieldInfo field in all[i].GetType().GetFields(members)) {
