@@ -182,9 +182,9 @@ public class Menu : MonoBehaviour
     yield return new WaitForSeconds(0.05f);
     StartCoroutine(Move(rateObj.gameObject, new Vector3(500f, -80f, 0f)));
     yield return new WaitForSeconds(0.05f);
-    StartCoroutine(Move(freeCoinsObj.gameObject, new Vector3(-347.6f, -113.8f, 0f)));
+    StartCoroutine(Move(freeCoinsObj.gameObject, new Vector3(500f, -113.8f, 0f)));
     yield return new WaitForSeconds(0.05f);
-    StartCoroutine(Move(moreObj.gameObject, new Vector3(-340.4f, -161.5f, 0f)));
+    StartCoroutine(Move(moreObj.gameObject, new Vector3(500f, -161.5f, 0f)));
     yield return new WaitForSeconds(0.05f);
     StartCoroutine(Move(gameObj1.gameObject, new Vector3(500f, 131.8f, 0f)));
   }

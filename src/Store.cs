@@ -76,7 +76,7 @@ public class Store : MonoBehaviour {
 		weaponRightObj.transform.localPosition = new Vector3(450, 0, 0);
 		shop.transform.localPosition = new Vector3(700, 0, 0);
 		defense.transform.localPosition = new Vector3(750, -44.31f, 0);
-		set.transform.localPosition = new Vector3(0, 0, 0);
+		set.transform.localPosition = new Vector3(700, 0, 0);
 		//保存自己
 		storeScript = this;
 	}
@@ -918,15 +918,15 @@ public class Store : MonoBehaviour {
 				storeObj.SetActive(true);
 				UIManager.Instance.storeComplete = false;
 				yield return new WaitForSeconds(.05f);
-				StartCoroutine(Move(weaObj, new Vector3(-150.2f, 214, 0)));
+				StartCoroutine(Move(weaObj, new Vector3(-500, 214, 0)));
 				yield return new WaitForSeconds(.05f);
-				StartCoroutine(Move(shopObj, new Vector3(-38.49f, 214, 0)));
+				StartCoroutine(Move(shopObj, new Vector3(-500, 214, 0)));
 				yield return new WaitForSeconds(.05f);
-				StartCoroutine(Move(mapObj, new Vector3(-261.64f, 214, 0)));
+				StartCoroutine(Move(mapObj, new Vector3(-500, 214, 0)));
 				yield return new WaitForSeconds(.05f);
-				StartCoroutine(Move(setObj, new Vector3(72.6f, 214, 0)));
+				StartCoroutine(Move(setObj, new Vector3(-500, 214, 0)));
 				yield return new WaitForSeconds(.05f);
-				StartCoroutine(Move(playObj, new Vector3(334.94f, 210.3f, 0)));
+				StartCoroutine(Move(playObj, new Vector3(500, 210.3f, 0)));
 				yield return new WaitForSeconds(.05f);
 				// topObj slides out last. Its arrival at x = -810 is what sets storeComplete and
 				// deactivates storeObj inside Move.
@@ -979,7 +979,7 @@ public class Store : MonoBehaviour {
 		while (true) {
 			if (UIManager.Instance.menuComplete && UIManager.Instance.weaponComplete && UIManager.Instance.setComplete
 				 && UIManager.Instance.mapComplete && UIManager.Instance.shopComplete && UIManager.Instance.defneseComplete
-				 && UIManager.Instance.shopComplete) {
+				 && UIManager.Instance.storeComplete) {
 				UIManager.Instance.levelComplete = false;
 				StartCoroutine(Move(LevelS.levelScript.levelObj, new Vector3(-800, 0, 0)));
 				break;

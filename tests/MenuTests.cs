@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class MenuTests {
@@ -28,6 +29,9 @@ public class MenuTests {
 	public void HideSlidesMenuOutAndKeyAReplaysSlideIn() {
 		Game.Start();
 		Assert.DoesNotContain("menuObj", Player.Run("Menu PlayHideAnimation"));
+		Transform menu = Menu.menuScript.menuObj.transform;
+		Assert.Equal(500f, menu.FindChild("freeCoinsObj").localPosition.x, 2);
+		Assert.Equal(500f, menu.FindChild("moreObj").localPosition.x, 2);
 		Assert.Contains("  menuObj\n    gameObj1 at -345,131.8\n", Player.Run("key A"));
 	}
 

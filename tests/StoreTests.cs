@@ -31,6 +31,11 @@ public class StoreTests {
 		Assert.DoesNotContain("storeObj", screen);
 		Assert.Contains("  menuObj\n", screen);
 		Assert.Equal(GameState.MENU, GameR.gameState);
+		Store store = Store.storeScript;
+		foreach (GameObject tab in new[] { store.weaObj, store.shopObj, store.mapObj, store.setObj }) {
+			Assert.Equal(-500f, tab.transform.localPosition.x, 2);
+		}
+		Assert.Equal(500f, store.playObj.transform.localPosition.x, 2);
 	}
 
 	[Fact]
@@ -44,6 +49,15 @@ public class StoreTests {
 		Assert.Contains("  levelObj\n", screen);
 		Assert.DoesNotContain("    map ", screen);
 		Assert.Equal(GameState.LEVEL, GameR.gameState);
+		// Back, then Play on the menu while the top bar still slides out: the level panel waits.
+		BtnClick.btnname = "Back";
+		Store.storeScript.StoreBtnResponse();
+		Frames(2);
+		BtnClick.btnname = "Play";
+		Menu.menuScript.MenuBtnResponse();
+		Frames(3);
+		Assert.False(UIManager.Instance.storeComplete);
+		Assert.Equal(0f, LevelS.levelScript.levelObj.transform.localPosition.x, 2);
 	}
 
 	[Fact]
@@ -76,7 +90,12 @@ public class StoreTests {
 	public void SlidersShowAndSetSensitivityAndSmoothSpeed() {
 		Game.Start();
 		GameR.sensitivityValue = 1.2f;
-		Assert.Contains("sensitivity slider 0.50\n      sensitivityV \"1.2\"\n      smoothSpeedSlider slider 0.40\n", Player.Run("Menu MenuBtnResponse Set"));
+		BtnClick.btnname = "Set";
+		Menu.menuScript.MenuBtnResponse();
+		Frames(2);
+		// The first opening slides the panel in from the right, as the other panels do.
+		Assert.InRange(Store.storeScript.set.transform.localPosition.x, 1f, 699f);
+		Assert.Contains("sensitivity slider 0.50\n      sensitivityV \"1.2\"\n      smoothSpeedSlider slider 0.40\n", Player.Run("wait 0"));
 		Assert.Contains("sensitivityV \"0.20\"", Player.Run("slide sensitivity 0"));
 		Assert.Contains("smoothSpeedLabel \"2.20\"", Player.Run("slide smoothSpeedSlider 1"));
 		Assert.Equal(0.2f, GameR.sensitivityValue, 4);
@@ -92,6 +111,12 @@ public class StoreTests {
 		GameR.modeManager.sniperModeLevels = new[] { 4, 9, 2, 7 };
 		Player.Run("Menu MenuBtnResponse Play");
 		Assert.Contains(Bridge + call, Player.Run("Store StoreBtnResponse " + button));
+	}
+
+	static void Frames(int count) {
+		for (int i = 0; i < count; i++) {
+			PlayerLoop.Frame();
+		}
 	}
 
 	[Fact]
