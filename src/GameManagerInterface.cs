@@ -92,10 +92,10 @@ public class GameManagerInterface {
 	RMD getRMD(string postRet) {
 		rmd = new RMD();
 		try {
-			JsonData ret = LitJson.JsonMapper.ToObject(postRet);
-			rmd.setRc(int.Parse(ret["rc"].ToString()));
-			rmd.setMsg(ret["msg"].ToString());
-			rmd.setData(ret["data"]);
+			JsonData json = LitJson.JsonMapper.ToObject(postRet);
+			rmd.setRc(int.Parse(json["rc"].ToString()));
+			rmd.setMsg(json["msg"].ToString());
+			rmd.setData(json["data"]);
 		} catch (Exception) {
 		}
 		return rmd;

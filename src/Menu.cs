@@ -68,9 +68,8 @@ public class Menu : MonoBehaviour
 
   public void MenuBtnResponse()
   {
-    string btnName = BtnClick.btnname;
     // Button names that match no case are ignored.
-    switch (btnName)
+    switch (BtnClick.btnname)
     {
       case "Play":
         ShowMenu(false);
