@@ -38,7 +38,7 @@ public class GameManagerInterface {
 		postJson["init"] = string.Empty + init;
 		postJson["himg"] = string.Empty + himg;
 		postJson["name"] = name;
-		postJson["data"] = U3dCallAndroid.a;
+		postJson["data"] = U3dCallAndroid.deviceData;
 		string postData = LitJson.JsonMapper.ToJson(postJson);
 		byte[] buffer = System.Text.Encoding.UTF8.GetBytes(postData);
 		WWW unity_www = new WWW(Server + "/games3/api?func=loginByDevNo", buffer);

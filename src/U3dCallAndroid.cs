@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class U3dCallAndroid {
 	/// <summary>The device data that the Android side hands over, posted at login.</summary>
-	public static string a = "";
+	public static string deviceData = "";
 
 	static void CallActivity(string method, params object[] args) {
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
