@@ -1,4 +1,4 @@
-// The start: the host's part, no more. It loads the menu scene into the stand-in player, starts
+// The start: the host's part. It loads the menu scene into the stand-in player, starts
 // the game-server stand-in and points GameManagerInterface.Server at it, then reads one command
 // a line and prints the screen as text after each. The tests drive the game the same way.
 using System;

@@ -12,7 +12,7 @@ public static class GameR {
 	//灵敏度与平滑速度，0.2至2.2
 	public static float sensitivityValue = 1f;
 	public static float smoothSpeed = 1f;
-	public static AsyncOperation @async;
+	public static AsyncOperation async;
 
 	public static GameSoundResR gameSoundRes {
 		get { return GameSoundResR.gameSoundRes; }

@@ -275,9 +275,9 @@ public class Store : MonoBehaviour {
 	IEnumerator loadScene() {
 		LScene = "map" + GameR.mapManager.curMapIndex;
 		// The operation is kept in GameR.async so that other code can read its progress.
-		GameR.@async = Application.LoadLevelAsync(LScene);
+		GameR.async = Application.LoadLevelAsync(LScene);
 
-		yield return GameR.@async;
+		yield return GameR.async;
 	}
 	#endregion
 

@@ -69,7 +69,7 @@ public class StoreTests {
 		string screen = Player.Run("Store StoreBtnResponse Play");
 		Assert.Equal(5, GangsterManagerS.curSelectLevel);
 		Assert.Contains("> Application.LoadLevelAsync map2\n" + Bridge + "ShowAdMobInterstitial()\n", screen);
-		Assert.True(GameR.@async.isDone);
+		Assert.True(GameR.async.isDone);
 		Assert.Contains("  loading\n", screen);
 	}
 
